@@ -117,6 +117,8 @@ namespace SearchGTAVScripts
             rtb.Font = new Font(FontFamily.GenericMonospace, rtb.Font.Size);
             LoadNatives();
             tb1W = textBox1.Width;
+            // The window may be resized before tb1W is known, so the button is placed again now.
+            Form1_Resize(this, EventArgs.Empty);
             // hitList holds one count per tab, in tab order. This first entry belongs to the tab
             // created by the designer.
             hitList.Add(0);
