@@ -87,6 +87,8 @@ namespace SearchGTAVScripts
                 
         private System.Windows.Forms.ToolStripMenuItem analyzeToolStripMenuItem;        
 
+        private System.Windows.Forms.ToolStripMenuItem stringDumpToolStripMenuItem;
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (button1.Focused)
@@ -1038,6 +1040,10 @@ namespace SearchGTAVScripts
                         TabPage tabPage = tabControl1.TabPages[i];
                         tabControl1.TabPages.Remove(tabPage);
                         tabPage.Dispose();
+                        // Mono keeps the selected index when the selected tab is removed, without
+                        // showing the tab now at that index or raising SelectedIndexChanged.
+                        tabControl1.SelectedTab.Show();
+                        tabControl1_SelectedIndexChanged(tabControl1, EventArgs.Empty);
                     }                    
                     break;
                 }
@@ -1355,6 +1361,14 @@ namespace SearchGTAVScripts
             }
         }
 
+        private void stringDumpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (string filePath in Directory.GetFiles(Properties.Settings.Default.C4Path))
+            {
+                DumpStrings(filePath);
+            }
+        }
+
         private void contextMenuStrip1_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             buttonDDMousedOver = false;
@@ -1398,6 +1412,7 @@ namespace SearchGTAVScripts
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.analyzeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stringDumpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.tabControl1 = new SearchGTAVScripts.NoFlickerTabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -1587,9 +1602,10 @@ namespace SearchGTAVScripts
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.searchToolStripMenuItem,
-            this.analyzeToolStripMenuItem});
+            this.analyzeToolStripMenuItem,
+            this.stringDumpToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(145, 48);
+            this.contextMenuStrip1.Size = new System.Drawing.Size(145, 70);
             this.contextMenuStrip1.Closed += new System.Windows.Forms.ToolStripDropDownClosedEventHandler(this.contextMenuStrip1_Closed);
             // 
             // searchToolStripMenuItem
@@ -1607,6 +1623,13 @@ namespace SearchGTAVScripts
             this.analyzeToolStripMenuItem.Size = new System.Drawing.Size(144, 22);
             this.analyzeToolStripMenuItem.Text = "Param Dump";
             this.analyzeToolStripMenuItem.Click += new System.EventHandler(this.contextMenuStripMenuItem_Click);
+            // 
+            // stringDumpToolStripMenuItem
+            // 
+            this.stringDumpToolStripMenuItem.Name = "stringDumpToolStripMenuItem";
+            this.stringDumpToolStripMenuItem.Size = new System.Drawing.Size(144, 22);
+            this.stringDumpToolStripMenuItem.Text = "String Dump";
+            this.stringDumpToolStripMenuItem.Click += new System.EventHandler(this.stringDumpToolStripMenuItem_Click);
             // 
             // comboBox1
             // 

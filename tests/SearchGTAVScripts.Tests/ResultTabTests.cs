@@ -58,6 +58,8 @@ namespace SearchGTAVScripts.Tests
                 CloseTab(w, 0);
                 Assert.Equal(new[] { "set_player_wante...", "p" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text.TrimEnd()));
                 Assert.Equal(new List<int> { 1, 3 }, w.Get<List<int>>("hitList"));
+                Assert.Equal("Search GTA V Decompiled Scripts [set_player_wante...] by norletec", w.Form.Text);
+                Assert.True(tabs.SelectedTab.Visible);
                 CloseTab(w, 1);
                 CloseTab(w, 0);
                 Assert.Equal("New".PadRight(16), tabs.SelectedTab.Text);
