@@ -527,6 +527,12 @@ namespace SearchGTAVScripts
                                                     break;
                                                 }
                                             }
+                                            // A call whose ")" is not on this line ends with the line.
+                                            if (endParamIndex <= startIndex && !resolved)
+                                            {
+                                                endParamIndex = line.Length;
+                                                resolved = true;
+                                            }
                                             paramCount++;
                                             // Takes the text between the previous separator and
                                             // this one. For "FOO(a, b(1,2))" the first pass yields
@@ -559,7 +565,7 @@ namespace SearchGTAVScripts
                                             }
                                             // Moves past the separator so the next pass starts at
                                             // the following argument.
-                                            startIndex = endParamIndex + 1;                                                
+                                            startIndex = Math.Min(endParamIndex + 1, line.Length);
                                         }
                                         // A call whose argument count differs from the header's
                                         // parameter count is marked *OVLD*; an equal count is
@@ -913,7 +919,7 @@ namespace SearchGTAVScripts
                 return;
             }
             AcceptButton = searchPreviousButton;
-            string text = activeRTB.Text.Remove(activeRTB.SelectionStart);
+            string text = activeRTB.Text.Substring(0, activeRTB.SelectionStart);
             int index = text.LastIndexOf(textBox2.Text);
             if (index > -1)
             {
@@ -976,6 +982,7 @@ namespace SearchGTAVScripts
             MessageBox.Show(this, "Your support is appreciated!\n\nYour browser will now open my PayPal donation page... thanks! :)", "Donate w/ PayPal", MessageBoxButtons.OK, MessageBoxIcon.Information);
             ThanksForm thf = new ThanksForm();
             thf.Show(this);
+            Move -= Form1_Move;
             Move += Form1_Move;            
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer(components);
             t.Interval = 2000;
@@ -1338,13 +1345,13 @@ namespace SearchGTAVScripts
         {
             ToolStripMenuItem menu = sender as ToolStripMenuItem;
             int index = contextMenuStrip1.Items.IndexOf(menu);
-            menu.Checked = !menu.Checked;
+            menu.Checked = true;
             string clickedItem = menu.Text;
             bool checkedState = menu.Checked;
-            // The two menu items act as a pair of radio choices: clicking one flips the check on
-            // both.
+            // The two menu items act as a pair of radio choices: clicking one checks it and
+            // unchecks the other.
             ToolStripMenuItem otherMenu = (ToolStripMenuItem)contextMenuStrip1.Items[index == 0 ? 1 : 0];
-            otherMenu.Checked = !otherMenu.Checked;
+            otherMenu.Checked = false;
             if (clickedItem == "Search" && checkedState)
             {
                 tt.SetToolTip(button1, "Begin searching C4 scripts\nin a new tab");

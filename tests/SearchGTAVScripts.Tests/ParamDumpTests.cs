@@ -11,6 +11,7 @@ namespace SearchGTAVScripts.Tests
             "\tSET_PLAYER_WANTED_LEVEL(player, 3, 0, 1);\n" +
             "\tSET_PLAYER_WANTED_LEVEL(get(1, 2), 2, 0);\n" +
             "\t_0x39FF19C64EF7DA5B(player, 2, 0);\n" +
+            "\tSET_PLAYER_WANTED_LEVEL(player, 2\n" +
             "\tint level = 2;\n}\n";
 
         [Fact]
@@ -47,12 +48,13 @@ namespace SearchGTAVScripts.Tests
                 Assert.Contains("Line 4:         P1: player P2: 3 P3: 0 P4: 1 \t\t*OVLD*", text);
                 Assert.Contains("Line 5:         P1: get(1, 2) P2: 2 P3: 0 \t\t*MATCH*", text);
                 Assert.Contains("Line 6:         P1: player P2: 2 P3: 0 \t\t*MATCH*", text);
-                Assert.DoesNotContain("Line 7:", text);
-                Assert.Contains("P1:\n" + "player".PadRight(75) + "#3 Instances#\n" + "get(1, 2)".PadRight(75) + "#1 Instances#\n", text);
+                Assert.Contains("Line 7:         P1: player P2: 2 \t\t*OVLD*", text);
+                Assert.DoesNotContain("Line 8:", text);
+                Assert.Contains("P1:\n" + "player".PadRight(75) + "#4 Instances#\n" + "get(1, 2)".PadRight(75) + "#1 Instances#\n", text);
                 Assert.Contains("P3:\n" + "0".PadRight(75) + "#4 Instances#\n", text);
                 Assert.Contains("P4:    *OVLD*\n" + "1".PadRight(75) + "#1 Instances#\n", text);
-                Assert.EndsWith("FINISHED! 4 Hit(s)!", text.TrimEnd());
-                Assert.Equal("4", w.Get<Label>("label1").Text);
+                Assert.EndsWith("FINISHED! 5 Hit(s)!", text.TrimEnd());
+                Assert.Equal("5", w.Get<Label>("label1").Text);
 
                 w.Get<ComboBox>("comboBox1").SelectedIndex = 0;
                 w.Run();

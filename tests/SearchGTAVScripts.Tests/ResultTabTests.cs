@@ -121,6 +121,9 @@ namespace SearchGTAVScripts.Tests
                 Assert.Equal(second, rtb.SelectionStart);
                 w.Get<Button>("searchPreviousButton").PerformClick();
                 Assert.Equal(first, rtb.SelectionStart);
+                rtb.Select(text.Length, 0);
+                w.Get<Button>("searchPreviousButton").PerformClick();
+                Assert.Equal(text.LastIndexOf("Line "), rtb.SelectionStart);
             }
         }
     }
