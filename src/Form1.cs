@@ -1347,12 +1347,11 @@ namespace SearchGTAVScripts
             int index = contextMenuStrip1.Items.IndexOf(menu);
             menu.Checked = true;
             string clickedItem = menu.Text;
-            bool checkedState = menu.Checked;
             // The two menu items act as a pair of radio choices: clicking one checks it and
             // unchecks the other.
             ToolStripMenuItem otherMenu = (ToolStripMenuItem)contextMenuStrip1.Items[index == 0 ? 1 : 0];
             otherMenu.Checked = false;
-            if (clickedItem == "Search" && checkedState)
+            if (clickedItem == "Search")
             {
                 tt.SetToolTip(button1, "Begin searching C4 scripts\nin a new tab");
                 button1.Text = "Search";
