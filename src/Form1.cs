@@ -280,8 +280,7 @@ namespace SearchGTAVScripts
                                     // and runs up to the next space. For "\tstatic int FOO(...)"
                                     // the type is "int".
                                     int end = line.IndexOf(' ', 8);
-                                    int length = end - 8;
-                                    string typeT = line.Substring(8, length);
+                                    string typeT = line.Substring(8, end - 8);
                                     start = end + 1;
                                     end = line.IndexOf('(');
                                     string name = line.Substring(start, end - start);
@@ -383,8 +382,7 @@ namespace SearchGTAVScripts
                 tabName += "...";
             }
             tt.SetToolTip(button1, "Abort param dump");
-            int length = tabName.Length + ADD_PAD;
-            tabName = tabName.PadRight(length);
+            tabName = tabName.PadRight(tabName.Length + ADD_PAD);
             // An unused "New" tab is reused in place. Any other tab leaves its results alone, so a
             // new tab is opened and gets its own hitList entry.
             if (tabControl1.SelectedTab.Text != "New".PadRight(MAX_NAME_LENGTH))
@@ -433,9 +431,8 @@ namespace SearchGTAVScripts
                         string[] filePaths = Directory.GetFiles(Properties.Settings.Default.C4Path);
                         for (int index = 0; index < filePaths.Length; index++)
                         {
-                            MethodInvoker mi = null;
                             string filePath = filePaths[index];
-                            Invoke(mi ?? (mi = () =>
+                            Invoke(new MethodInvoker(() =>
                             {
                                 rtfBuilder.Append("Searching ").FontStyle(FontStyle.Bold).ForeColor(Color.DarkRed).Append(Path.GetFileName(filePath)).AppendLine("...");
                                 rtb.Rtf = rtfBuilder.ToString();
@@ -760,9 +757,8 @@ namespace SearchGTAVScripts
             {
                 tabName += "...";
             }
-            int length = tabName.Length + ADD_PAD;
             tt.SetToolTip(button1, "Abort active search");
-            tabName = tabName.PadRight(length);
+            tabName = tabName.PadRight(tabName.Length + ADD_PAD);
             if (tabControl1.SelectedTab.Text != "New".PadRight(MAX_NAME_LENGTH))
             {
                 hitList.Add(0);
@@ -794,10 +790,8 @@ namespace SearchGTAVScripts
                     string[] filePaths = Directory.GetFiles(Properties.Settings.Default.C4Path);
                     for (int i = 0; i < filePaths.Length; i++)
                     {
-                        MethodInvoker mi = null;
-                        
                         string filePath = filePaths[i];
-                        Invoke(mi ?? (mi = () =>
+                        Invoke(new MethodInvoker(() =>
                         {
                             rtfBuilder.Append("Searching ").FontStyle(FontStyle.Bold).ForeColor(Color.DarkRed).Append(Path.GetFileName(filePath)).AppendLine("...");
                             rtb.Rtf = rtfBuilder.ToString();
@@ -809,8 +803,6 @@ namespace SearchGTAVScripts
                             string line;
                             while ((line = sr.ReadLine()) != null)
                             {
-                                MethodInvoker mi2 = null;
-                                
                                 lineNumber++;
                                 int hitsForLine = 0;
                                 foreach (string findThis in andList)
@@ -826,7 +818,7 @@ namespace SearchGTAVScripts
                                 if (hitsForLine == andList.Count)
                                 {
                                     hitList[activeTabIndex]++;                                    
-                                    Invoke(mi2 ?? (mi2 = () =>
+                                    Invoke(new MethodInvoker(() =>
                                     {
                                         if (activeTabIndex == tabControl1.SelectedIndex)
                                         {
@@ -1217,11 +1209,8 @@ namespace SearchGTAVScripts
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-            int startIndex;
-            Point cbl = checkBox2.Location;
-            startIndex = cbl.X + checkBox2.Width;
-            Point hl = label2.Location;
-            if (hl.X <= startIndex)
+            int startIndex = checkBox2.Location.X + checkBox2.Width;
+            if (label2.Location.X <= startIndex)
             {
                 label2.Visible = label1.Visible = false;
             }
@@ -1229,8 +1218,7 @@ namespace SearchGTAVScripts
             {
                 label2.Visible = label1.Visible = true;
             }
-            var point = pictureBox1.Location;
-            if (point.X <= startIndex)
+            if (pictureBox1.Location.X <= startIndex)
             {
                 pictureBox1.Visible = false;
             }
@@ -1238,8 +1226,7 @@ namespace SearchGTAVScripts
             {
                 pictureBox1.Visible = true;
             }
-            var point2 = textBox2.Location;
-            if (point2.X <= startIndex)
+            if (textBox2.Location.X <= startIndex)
             {
                 textBox2.Visible = searchNextButton.Visible = searchPreviousButton.Visible = false;
             }
@@ -1247,11 +1234,10 @@ namespace SearchGTAVScripts
             {
                 textBox2.Visible = searchNextButton.Visible = searchPreviousButton.Visible = true;
             }
-            var point3 = button1.Location;
             // When the button would cross the right edge, the text box is narrowed so the button
             // fits with 3px gaps, and the button is anchored to the right. Once there is room
             // again, the saved width tb1W is restored and the button is anchored to the left.
-            if (point3.X + button1.ClientRectangle.Width >= ClientRectangle.Width - 3)
+            if (button1.Location.X + button1.ClientRectangle.Width >= ClientRectangle.Width - 3)
             {
                 if (ClientRectangle.Width > textBox1.Location.X + tb1W + 3 + button1.Width + 3)
                 {
@@ -1280,7 +1266,7 @@ namespace SearchGTAVScripts
                 if (openForm is ThanksForm)
                 {
                     // Keeps the ThanksForm centred over this form while the form moves.
-                    openForm.Location = new Point(Location.X + (int)(Width / 2f) - (int)(openForm.Width / 2f), Location.Y + (int)(Height / 2f) - (int)(openForm.Height / 2f));
+                    openForm.Location = new Point(Location.X + Width / 2 - openForm.Width / 2, Location.Y + Height / 2 - openForm.Height / 2);
                     return;
                 }
             }
