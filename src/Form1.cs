@@ -23,7 +23,7 @@ namespace SearchGTAVScripts
         
         private bool inPic = false;
         
-        private bool satt = false;
+        private bool searchIconMousedOver = false;
         
         private bool buttonDDMousedOver = false;
         
@@ -85,7 +85,7 @@ namespace SearchGTAVScripts
         
         private System.Windows.Forms.ToolStripMenuItem searchToolStripMenuItem;
                 
-        private System.Windows.Forms.ToolStripMenuItem analyzeToolStripMenuItem;        
+        private System.Windows.Forms.ToolStripMenuItem paramDumpToolStripMenuItem;        
 
         private System.Windows.Forms.ToolStripMenuItem stringDumpToolStripMenuItem;
 
@@ -280,29 +280,29 @@ namespace SearchGTAVScripts
                                     // and runs up to the next space. For "\tstatic int FOO(...)"
                                     // the type is "int".
                                     int end = line.IndexOf(' ', 8);
-                                    string typeT = line.Substring(8, end - 8);
+                                    string returnType = line.Substring(8, end - 8);
                                     start = end + 1;
                                     end = line.IndexOf('(');
                                     string name = line.Substring(start, end - start);
                                     nameList.Add(name);
                                     int lastparen = line.IndexOf(')');
                                     end += 1;
-                                    string[] paramsT = null;
+                                    string[] paramTypes = null;
                                     // If ")" comes right after "(", the function has no parameters
-                                    // and paramsT stays null. StartParamDumpMode relies on that
+                                    // and paramTypes stays null. StartParamDumpMode relies on that
                                     // null to detect an empty parameter list.
                                     if (end != lastparen)
                                     {
                                         start = end;
-                                        paramsT = line.Substring(start, lastparen - start).Split(',');
-                                        for (int i = 0; i < paramsT.Length; i++)
+                                        paramTypes = line.Substring(start, lastparen - start).Split(',');
+                                        for (int i = 0; i < paramTypes.Length; i++)
                                         {
                                             // Keeps only the part of each parameter up to its
                                             // first space. For example, " Ped ped" is reduced to
                                             // "Ped"; the comma split leaves a leading space on
                                             // every parameter after the first, so those are
                                             // reduced to an empty string.
-                                            paramsT[i] = paramsT[i].Remove(paramsT[i].IndexOf(' '));
+                                            paramTypes[i] = paramTypes[i].Remove(paramTypes[i].IndexOf(' '));
                                         }
                                     }
                                     // The hash is read from the text after the first ">(", up to
@@ -313,8 +313,8 @@ namespace SearchGTAVScripts
                                     {
                                         end = line.IndexOf(')', start);
                                     }
-                                    string hashT = line.Substring(start, end - start);
-                                    NativeInfo ni = new NativeInfo(ns, typeT, name, paramsT, hashT);
+                                    string hash = line.Substring(start, end - start);
+                                    NativeInfo ni = new NativeInfo(ns, returnType, name, paramTypes, hash);
                                     nativesList.Add(ni);
                                 }
                             }
@@ -1089,17 +1089,17 @@ namespace SearchGTAVScripts
                     Rectangle searchRect = new Rectangle(r.Right - 30, r.Top + 5, 12, 12);
                     if (searchRect.Contains(e.Location))
                     {
-                        if (!satt)
+                        if (!searchIconMousedOver)
                         {
                             timer2.Start();
-                            satt = true;
+                            searchIconMousedOver = true;
                         }
                     }
-                    else if (satt)
+                    else if (searchIconMousedOver)
                     {
                         tt.Hide(this);
                         timer2.Stop();
-                        satt = false;
+                        searchIconMousedOver = false;
                     }
                 }
             }
@@ -1209,8 +1209,8 @@ namespace SearchGTAVScripts
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-            int startIndex = checkBox2.Location.X + checkBox2.Width;
-            if (label2.Location.X <= startIndex)
+            int checkBox2Right = checkBox2.Location.X + checkBox2.Width;
+            if (label2.Location.X <= checkBox2Right)
             {
                 label2.Visible = label1.Visible = false;
             }
@@ -1218,7 +1218,7 @@ namespace SearchGTAVScripts
             {
                 label2.Visible = label1.Visible = true;
             }
-            if (pictureBox1.Location.X <= startIndex)
+            if (pictureBox1.Location.X <= checkBox2Right)
             {
                 pictureBox1.Visible = false;
             }
@@ -1226,7 +1226,7 @@ namespace SearchGTAVScripts
             {
                 pictureBox1.Visible = true;
             }
-            if (textBox2.Location.X <= startIndex)
+            if (textBox2.Location.X <= checkBox2Right)
             {
                 textBox2.Visible = searchNextButton.Visible = searchPreviousButton.Visible = false;
             }
@@ -1403,7 +1403,7 @@ namespace SearchGTAVScripts
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.analyzeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.paramDumpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stringDumpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.tabControl1 = new SearchGTAVScripts.NoFlickerTabControl();
@@ -1594,7 +1594,7 @@ namespace SearchGTAVScripts
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.searchToolStripMenuItem,
-            this.analyzeToolStripMenuItem,
+            this.paramDumpToolStripMenuItem,
             this.stringDumpToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(145, 70);
@@ -1609,12 +1609,12 @@ namespace SearchGTAVScripts
             this.searchToolStripMenuItem.Text = "Search";
             this.searchToolStripMenuItem.Click += new System.EventHandler(this.contextMenuStripMenuItem_Click);
             // 
-            // analyzeToolStripMenuItem
+            // paramDumpToolStripMenuItem
             // 
-            this.analyzeToolStripMenuItem.Name = "analyzeToolStripMenuItem";
-            this.analyzeToolStripMenuItem.Size = new System.Drawing.Size(144, 22);
-            this.analyzeToolStripMenuItem.Text = "Param Dump";
-            this.analyzeToolStripMenuItem.Click += new System.EventHandler(this.contextMenuStripMenuItem_Click);
+            this.paramDumpToolStripMenuItem.Name = "paramDumpToolStripMenuItem";
+            this.paramDumpToolStripMenuItem.Size = new System.Drawing.Size(144, 22);
+            this.paramDumpToolStripMenuItem.Text = "Param Dump";
+            this.paramDumpToolStripMenuItem.Click += new System.EventHandler(this.contextMenuStripMenuItem_Click);
             // 
             // stringDumpToolStripMenuItem
             // 

@@ -36,7 +36,7 @@ namespace SearchGTAVScripts.Tests
         {
             using (Window w = new Window("main.c4", Script))
             {
-                ToolStripMenuItem paramDump = w.Get<ToolStripMenuItem>("analyzeToolStripMenuItem");
+                ToolStripMenuItem paramDump = w.Get<ToolStripMenuItem>("paramDumpToolStripMenuItem");
                 paramDump.PerformClick();
                 Assert.Equal("P-Dump", w.Get<Button>("button1").Text);
                 Assert.True(w.Get<ComboBox>("comboBox1").Visible);
